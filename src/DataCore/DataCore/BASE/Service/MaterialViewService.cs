@@ -1,0 +1,202 @@
+using tallaViaCommon.Common.Service;
+using tallaViaCommon.Utils;
+using evteRia.BASE.Dao;
+using evteRia.BASE.Entity;
+using evteRia.ORM;
+using tallaViaExcel.EXCEL.Entity;
+using tallaViaExcel.Utils;
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+
+namespace evteRia.BASE.Service
+{
+    public class MaterialViewService : CommonService<MaterialViewEntity, BASEMaterialView, DbModelCore>
+    {
+        private static readonly object Lock = new object();
+        private static MaterialViewService Instance = null;
+
+        private MaterialViewService()
+            : base(MaterialViewDao.GetInstance())
+        { }
+
+        public static MaterialViewService GetInstance()
+        {
+            if (Instance == null)
+            {
+                lock (Lock)
+                {
+                    if (Instance == null)
+                    {
+                        Instance = new MaterialViewService();
+                    }
+                }
+            }
+
+            return Instance;
+        }
+
+        public bool ImportExcel(string path, WorkBookEntity workBook, out string msg)
+        {
+            using (DbModelCore dbContext = new DbModelCore())
+            {
+                try
+                {
+                    msg = "";
+
+                    List<List<object>> excelData = ExcelHelper.FromExcelByEPPlus(path, workBook, ref msg);
+                    if (!string.IsNullOrEmpty(msg))
+                        throw new Exception(msg);
+
+                    List<object> datalistleft = excelData[0];
+                    if (datalistleft.Count < 1)
+                    {
+                        msg = "物料记录数为0，请修改后重新导入";
+                        return false;
+                    }
+
+                    var materialtypeList = dbContext.BASEMaterialTypes.Where(x => true).ToList();
+
+                    int i = 0;
+                    List<string> infoList = new List<string>();
+                    List<MaterialEntity> alastMaterialList = new List<MaterialEntity>();
+                    List<MaterialEntity> maddMaterialList = new List<MaterialEntity>();
+                    List<string> materialcodelist = dbContext.BASEMaterials.Select(x => x.code).ToList();
+                    bool haserr = true;
+                    foreach (MaterialViewEntity m in datalistleft)
+                    {
+                        i++;
+                        if (string.IsNullOrEmpty(m.Code))
+                        {
+                            msg = string.Format(@"在第{0}行，物料号不能为空，请修改后重新导入", i + 1);
+                            haserr = false;
+                            break;
+                        }
+
+                        if (string.IsNullOrEmpty(m.Wide))
+                        {
+                            msg = string.Format(@"在第{0}行，宽不能为空，请修改后重新导入", i + 1);
+                            haserr = false;
+                            break;
+                        }
+
+                        var materialtype = materialtypeList.FirstOrDefault(x => x.name == m.TypeName);
+                        if (materialtype == null)
+                        {
+                            m.MaterialType = 5;
+                        }
+                        else
+                        {
+                            m.MaterialType = materialtype.id;
+                        }
+                        if (materialcodelist.Contains(m.Code))
+                        { continue; }
+                        infoList.Add(m.Code);
+                        if (string.IsNullOrEmpty(m.Name))
+                        {
+                            m.Name = m.Description;
+                        }
+
+                        if (string.IsNullOrEmpty(m.Version))
+                        {
+                            m.Version = "00";
+                        }
+
+
+                        var addMaterial = new MaterialEntity
+                        {
+                            ClassificationSociety = m.ClassificationSociety,
+                            Code = m.Code,
+                            Cost = m.Cost,
+                            CuttingType = m.CuttingType,
+                            Description = m.Description,
+                            GuaranteePeriod = m.GuaranteePeriod,
+                            IssueProjectNo = m.IssueProjectNo,
+                            Length = m.Length,
+                            SerialNo = m.SerialNo,
+                            Name = m.Name,
+                            LaneSeparation = m.Laneseparation,
+                            MarkingPen = m.MarkingPen,
+                            PageNo = m.PageNo,
+                            Status = 1,
+                            Thick = m.Thick,
+                            Unit = m.Unit,
+                            Remark = m.Remark,
+                            ProcurementProjectNo = m.ProcurementProjectNo,
+                            TypeId = m.MaterialType,
+                            Version = m.Version,
+                            Weight = m.Weight,
+                            VerticalPosition = m.VerticalPosition,
+                            Wide = m.Wide
+                        };
+                        maddMaterialList.Add(addMaterial);
+                    }
+
+                    if (!haserr)
+                        return haserr;
+
+                    //批量插入Material
+                    string head = @"INSERT INTO BASEMaterial(status, name, code, version, typeid, guaranteeperiod, cost, classificationsociety, unit, serialno, description, remark, verticalposition, weight, issueprojectno, procurementprojectno, cuttingtype, pageno, thick, wide, length, markingpen, laneseparation) VALUES";
+                    string s = head;
+                    List<SqlParameter> parameters = new List<SqlParameter>();
+                    int re = 0;
+                    for (int j = 0; j < maddMaterialList.Count; j++)
+                    {
+                        object[] values = new object[]
+                        {
+                            maddMaterialList[j].Status,
+                            maddMaterialList[j].Name ?? "",
+                            maddMaterialList[j].Code ?? "",
+                            maddMaterialList[j].Version ?? "",
+                            maddMaterialList[j].TypeId,
+                            maddMaterialList[j].GuaranteePeriod ?? "",
+                            maddMaterialList[j].Cost,
+                            maddMaterialList[j].ClassificationSociety ?? "",
+                            maddMaterialList[j].Unit ?? "",
+                            maddMaterialList[j].SerialNo ?? "",
+                            maddMaterialList[j].Description ?? "",
+                            maddMaterialList[j].Remark ?? "",
+                            maddMaterialList[j].VerticalPosition ?? "",
+                            maddMaterialList[j].Weight ?? "",
+                            maddMaterialList[j].IssueProjectNo ?? "",
+                            maddMaterialList[j].ProcurementProjectNo ?? "",
+                            maddMaterialList[j].CuttingType ?? "",
+                            maddMaterialList[j].PageNo ?? "",
+                            maddMaterialList[j].Thick ?? "",
+                            maddMaterialList[j].Wide ?? "",
+                            maddMaterialList[j].Length ?? "",
+                            maddMaterialList[j].MarkingPen ?? "",
+                            maddMaterialList[j].LaneSeparation ?? ""
+                        };
+                        List<string> names = new List<string>();
+                        foreach (object value in values)
+                        {
+                            string name = "@p" + parameters.Count;
+                            parameters.Add(new SqlParameter(name, value ?? DBNull.Value));
+                            names.Add(name);
+                        }
+                        s += "(" + string.Join(", ", names) + "),";
+
+                        if (parameters.Count + values.Length > 2000 || j == maddMaterialList.Count - 1)
+                        {
+                            if (s.EndsWith(","))
+                                s = s.Substring(0, s.Length - 1);
+                            re += dbContext.Database.ExecuteSqlCommand(s, parameters.ToArray());
+                            s = head;
+                            parameters = new List<SqlParameter>();
+                        }
+                    }
+
+                    return string.IsNullOrEmpty(msg);
+                }
+                catch (Exception ex)
+                {
+                    msg = ex.Message;
+                    LogTextHelper.WriteLog(Properties.Resources.LogDir, this.ToString(), "ImportExcel", ex.Message);
+                    return false;
+                }
+            }
+        }
+    }
+}
