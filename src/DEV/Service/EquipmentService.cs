@@ -4,7 +4,6 @@ using System.Linq;
 using tallaViaCommon.Common.Service;
 using tallaViaCommon.Common.Entity;
 using evteRia.DEV.Entity;
-using evteRia.Sys.Service;
 using evteRia.ORM;
 using evteRia.DEV.Dao;
 using System.Data.Entity.Validation;

@@ -2,7 +2,6 @@ using tallaViaCommon.Common.Service;
 using evteRia.DEV.Dao;
 using evteRia.DEV.Entity;
 using evteRia.ORM;
-using evteRia.Sys.Service;
 
 namespace evteRia.DEV.Service
 {

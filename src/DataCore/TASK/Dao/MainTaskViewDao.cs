@@ -1,5 +1,4 @@
 using tallaViaCommon.Common.Dao;
-using tallaViaCommon.Database;
 using evteRia.TASK.Entity;
 using evteRia.ORM;
 

@@ -8,8 +8,6 @@ using evteRia.TASK.Entity;
 using evteRia.TASK.Dao;
 using evteRia.Properties;
 using tallaViaCommon.Utils;
-using evteRia.STOCK.Dao;
-using evteRia.BASE.View.Entity;
 
 namespace evteRia.TASK.Service
 {

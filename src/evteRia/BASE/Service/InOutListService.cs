@@ -5,10 +5,8 @@ using tallaViaCommon.Common.Service;
 using evteRia.BASE.Entity;
 using evteRia.ORM;
 using evteRia.BASE.Dao;
-using tallaViaCommon.Common.Entity.KeyValue;
 using tallaViaCommon.Utils;
 using evteRia.Properties;
-using tallaViaCommon.Exceptions;
 
 
 namespace evteRia.BASE.Service

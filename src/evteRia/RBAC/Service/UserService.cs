@@ -233,7 +233,7 @@ namespace evteRia.RBAC.Service {
                     LogTextHelper.WriteLog(Properties.Resources.LogDir, ToString(), "Save", msg);
                     return -1;
                 } catch (Exception ex) {
-                    msg = (ex.HResult == (int)EnumType.EDbError.DBError_UniqueKey) ? ((EnumType.EDbError)ex.HResult).ToString() : ex.Message;
+                    msg = (ex.HResult == (int)tallaViaCommon.Common.EnumType.EDbError.DBError_UniqueKey) ? ((tallaViaCommon.Common.EnumType.EDbError)ex.HResult).ToString() : ex.Message;
                     LogTextHelper.WriteLog(Properties.Resources.LogDir, ToString(), "Save", msg);
                     return -1;
                 }

@@ -1,5 +1,5 @@
-using iWareCommon.Common.Entity;
-using iWareCommon.Utils;
+using tallaViaCommon.Common.Entity;
+using tallaViaCommon.Utils;
 using evteRia.ORM;
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
-using iWareCommon.Common.Service;
-using iWareCommon.Utils;
+using tallaViaCommon.Common.Service;
+using tallaViaCommon.Utils;
 using evteRia.BASE.Dao;
 using evteRia.BASE.Entity;
 using evteRia.ORM;
