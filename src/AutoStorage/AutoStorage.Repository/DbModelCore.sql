@@ -4,7 +4,7 @@
 -- Column names, types, lengths and NOT NULL follow the ORM class properties.
 -- Plain T-SQL kept to what SQL Server and SQLite both accept: every statement ends with a
 -- semicolon and is meant to be run one statement at a time (SQL Server wants each CREATE VIEW
--- alone in its batch), no GO, no SET, no constraints besides the id primary keys.
+-- alone in its batch), no batch separators, no session options, no constraints besides the id keys.
 -- Comments in this file contain no semicolons, so splitting on the semicolon is safe.
 
 -- =====================================================================
