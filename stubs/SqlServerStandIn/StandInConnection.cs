@@ -1,5 +1,6 @@
 // SQL Server stand-in: replaces SQL Server (which can't be had here) for Entity Framework 6; runs EF6's T-SQL on a SQLite file.
 // This file: the connection (over a SqliteConnection, "Data Source=<sqlite file>") and the transaction.
+using System;
 using System.Data;
 using System.Data.Common;
 using Microsoft.Data.Sqlite;
@@ -28,7 +29,8 @@ namespace SqlServerStandIn
         public override string ConnectionString
         {
             get { return inner.ConnectionString; }
-            set { inner.ConnectionString = value; }
+            // |DataDirectory| as SQL Server connection strings take it: the app's DataDirectory, else its base folder.
+            set { inner.ConnectionString = value?.Replace("|DataDirectory|", (AppDomain.CurrentDomain.GetData("DataDirectory") as string ?? AppContext.BaseDirectory).TrimEnd('/', '\\') + "/"); }
         }
 
         public override string Database => inner.Database;
