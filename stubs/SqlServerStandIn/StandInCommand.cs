@@ -79,7 +79,7 @@ namespace SqlServerStandIn
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
             // The SqliteCommand stays alive with its reader; disposing the reader is enough.
-            return ToSqlite().ExecuteReader(behavior & ~CommandBehavior.CloseConnection);
+            return new StandInDataReader(ToSqlite().ExecuteReader(behavior & ~CommandBehavior.CloseConnection));
         }
 
         /// <summary>The rewritten text with the bound values, as a SqliteCommand on the inner connection and transaction.</summary>

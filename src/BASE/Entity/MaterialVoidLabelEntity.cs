@@ -43,6 +43,7 @@ namespace evteRia.BASE.Entity
                 {"Id","id" },
                 {"MaterialId","materialid" },
                 {"Voidlabel","voidlabel" },
+                {"Quantity","quantity" },
                 { "Type","type"},
                 {"Remark","remark" },
                 { "OrderId","orderid"},

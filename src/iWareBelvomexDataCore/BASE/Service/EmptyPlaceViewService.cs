@@ -61,7 +61,7 @@ namespace evteRia.BASE.Service
             var model = new DbModelCore();
             try
             {
-                var items = model.BASEMaterials.Where(x => ids.Contains(x.id)).ToList();
+                var items = model.BASEPlaces.Where(x => ids.Contains(x.id)).ToList();
                 foreach (var item in items)
                 {
                     item.status = status;

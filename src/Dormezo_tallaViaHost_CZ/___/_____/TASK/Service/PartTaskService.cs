@@ -236,7 +236,7 @@ namespace evteRia.TASK.Service
                             return false;
                         }
                         sourceplace = dbContext.BASEPlaces.FirstOrDefault(x => x.id == placematerial.placeid);
-                        var selectEmptyPlace= dbContext.BASEEmptyPlaceViews.FirstOrDefault();
+                        var selectEmptyPlace= emptyplace;
                         toplaces = dbContext.BASEPlaces.FirstOrDefault(x => x.id == selectEmptyPlace.id);
                     }
                     if (int.Parse(tasktype) == (int)LIB.EnumType.EnumTaskMainType.RECEIVINGAGVTOSTORE)
