@@ -13,22 +13,12 @@ namespace evteRia.Tests
     /// <summary>Rows that the BASE tests add straight into the database.</summary>
     internal static class BaseRows
     {
-        private static T Add<T>(T row) where T : class
-        {
-            using (var db = new DbModelCore())
-            {
-                db.Set<T>().Add(row);
-                db.SaveChanges();
-                return row;
-            }
-        }
+        public static int Material(string code, int typeId = 1) => Rows.Add(new BASEMaterial { name = code, code = code, typeid = typeId }).id;
 
-        public static int Material(string code, int typeId = 1) => Add(new BASEMaterial { name = code, code = code, typeid = typeId }).id;
-
-        public static int PlaceType(string name) => Add(new BASEPlaceType { name = name }).id;
+        public static int PlaceType(string name) => Rows.Add(new BASEPlaceType { name = name }).id;
 
         public static int Place(string code, int typeId = 4, int status = 0, int isLock = 0, int layer = 1, int col = 1) =>
-            Add(new BASEPlace { code = code, typeid = typeId, status = status, islock = isLock, isexecute = 1, row = 1, col = col, layer = layer }).id;
+            Rows.Add(new BASEPlace { code = code, typeid = typeId, status = status, islock = isLock, isexecute = 1, row = 1, col = col, layer = layer }).id;
 
         public static BASEPlace GetPlace(string code)
         {

@@ -21,4 +21,25 @@ namespace evteRia.Tests
             }
         }
     }
+
+    /// <summary>
+    /// Rows that tests add or read straight in the database.
+    /// </summary>
+    internal static class Rows
+    {
+        public static T Add<T>(T row) where T : class
+        {
+            using (var db = new DbModelCore())
+            {
+                db.Set<T>().Add(row);
+                db.SaveChanges();
+                return row;
+            }
+        }
+
+        public static T Get<T>(Func<DbModelCore, T> query)
+        {
+            using (var db = new DbModelCore()) return query(db);
+        }
+    }
 }

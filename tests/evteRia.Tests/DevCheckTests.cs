@@ -81,7 +81,7 @@ namespace evteRia.Tests
     public class CheckPlanTests : IClassFixture<DatabaseFixture>
     {
         private static List<CheckPlanMaterialPlace> Details(string planNo) =>
-            TaskRows.Get(db => db.CheckPlanMaterialPlaces.Where(x => x.CheckPlan.planno == planNo).OrderBy(x => x.id).ToList());
+            Rows.Get(db => db.CheckPlanMaterialPlaces.Where(x => x.CheckPlan.planno == planNo).OrderBy(x => x.id).ToList());
 
         /// <summary>A plan (status 1) checking places {planNo}-P1, -P2 holding materials {planNo}-M1, -M2.</summary>
         private static List<(int, int)> CreatePlan(string planNo)
@@ -103,7 +103,7 @@ namespace evteRia.Tests
         {
             var stock = CreatePlan("CP-1");
             Assert.Equal(stock, Details("CP-1").Select(x => (x.placeid, x.materialid)));
-            Assert.Equal(1, TaskRows.Get(db => db.CheckPlans.Single(x => x.planno == "CP-1").status));
+            Assert.Equal(1, Rows.Get(db => db.CheckPlans.Single(x => x.planno == "CP-1").status));
         }
 
         [Fact]
@@ -142,8 +142,8 @@ namespace evteRia.Tests
             Assert.Equal((1, DateTime.Today, 1), (p.PlanStatus, p.BeginTime, p.Quantity));
 
             Assert.Equal(1, PlanViewService.GetInstance().UpdateByPlanNo("CP-4"));
-            Assert.Equal(2, TaskRows.Get(db => db.CheckPlans.Single(x => x.planno == "CP-4").status));
-            Assert.Equal(1, TaskRows.Get(db => db.CheckPlans.Single(x => x.planno == "CP-3").status));
+            Assert.Equal(2, Rows.Get(db => db.CheckPlans.Single(x => x.planno == "CP-4").status));
+            Assert.Equal(1, Rows.Get(db => db.CheckPlans.Single(x => x.planno == "CP-3").status));
         }
     }
 }

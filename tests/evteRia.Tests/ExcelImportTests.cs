@@ -50,34 +50,11 @@ namespace evteRia.Tests
             return path;
         }
 
-        private static int AddMaterialType(string name)
-        {
-            using (var db = new DbModelCore())
-            {
-                var type = db.BASEMaterialTypes.Add(new BASEMaterialType { name = name, remark = "old", type = 1 });
-                db.SaveChanges();
-                return type.id;
-            }
-        }
+        private static int AddMaterialType(string name) => Rows.Add(new BASEMaterialType { name = name, remark = "old", type = 1 }).id;
 
-        private static int AddPlaceType(string name)
-        {
-            using (var db = new DbModelCore())
-            {
-                var type = db.BASEPlaceTypes.Add(new BASEPlaceType { name = name });
-                db.SaveChanges();
-                return type.id;
-            }
-        }
+        private static int AddPlaceType(string name) => Rows.Add(new BASEPlaceType { name = name }).id;
 
-        private static void AddMaterial(string code)
-        {
-            using (var db = new DbModelCore())
-            {
-                db.BASEMaterials.Add(new BASEMaterial { code = code, name = "old " + code, status = 2, typeid = 1 });
-                db.SaveChanges();
-            }
-        }
+        private static void AddMaterial(string code) => Rows.Add(new BASEMaterial { code = code, name = "old " + code, status = 2, typeid = 1 });
 
         [Fact]
         public void MaterialImportInsertsNewCodesWithDefaultsAndSkipsExistingOnes()
@@ -155,13 +132,7 @@ namespace evteRia.Tests
         {
             var shelf = AddPlaceType("P-shelf");
             var floor = AddPlaceType("P-floor");
-            int oldId;
-            using (var db = new DbModelCore())
-            {
-                var place = db.BASEPlaces.Add(new BASEPlace { code = "P-old", typeid = shelf, row = 9, col = 9, layer = 9, status = 1 });
-                db.SaveChanges();
-                oldId = place.id;
-            }
+            var oldId = Rows.Add(new BASEPlace { code = "P-old", typeid = shelf, row = 9, col = 9, layer = 9, status = 1 }).id;
             var path = Write(typeof(PlaceViewEntity), PlaceColumns, out var book,
                 new object[] { "P-old", "P-floor", 1, 1, 2, 1.5, 800 }, new object[] { "P-new", "P-shelf", 1, 2, 1, 2.5, 900 });
 
@@ -204,11 +175,7 @@ namespace evteRia.Tests
             AddMaterialType("I-plate");
             AddMaterial("I-1");
             AddMaterial("I-2");
-            using (var db = new DbModelCore())
-            {
-                db.BASEInputMaterials.Add(new BASEInputMaterial { code = "I-2", status = "已生成", listno = "L-old" });
-                db.SaveChanges();
-            }
+            Rows.Add(new BASEInputMaterial { code = "I-2", status = "已生成", listno = "L-old" });
             var path = Write(typeof(InputMaterialEntity), InputColumns, out var book,
                 new object[] { "I-1", "name 1", "I-plate", "L-1", "12" }, new object[] { "I-2", "name 2", "I-plate", "L-1", "8" });
 

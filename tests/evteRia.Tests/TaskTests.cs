@@ -14,27 +14,12 @@ namespace evteRia.Tests
     /// </summary>
     internal static class TaskRows
     {
-        public static T Add<T>(T row) where T : class
-        {
-            using (var db = new DbModelCore())
-            {
-                db.Set<T>().Add(row);
-                db.SaveChanges();
-                return row;
-            }
-        }
-
         public static int Place(string code, int typeid, int status = 0) =>
-            Add(new BASEPlace { code = code, typeid = typeid, status = status, row = 1, col = 2, layer = 3 }).id;
+            Rows.Add(new BASEPlace { code = code, typeid = typeid, status = status, row = 1, col = 2, layer = 3 }).id;
 
-        public static int Material(string code) => Add(new BASEMaterial { code = code, name = "N" + code, typeid = 1 }).id;
+        public static int Material(string code) => Rows.Add(new BASEMaterial { code = code, name = "N" + code, typeid = 1 }).id;
 
-        public static int Stock(int placeId, int materialId) => Add(new BASEPlaceMaterial { placeid = placeId, materialid = materialId }).id;
-
-        public static T Get<T>(Func<DbModelCore, T> query)
-        {
-            using (var db = new DbModelCore()) return query(db);
-        }
+        public static int Stock(int placeId, int materialId) => Rows.Add(new BASEPlaceMaterial { placeid = placeId, materialid = materialId }).id;
     }
 
     /// <summary>
@@ -51,7 +36,7 @@ namespace evteRia.Tests
         };
 
         private static List<TASKMainTask> Tasks(string code) =>
-            TaskRows.Get(db => db.TASKMainTasks.Where(x => x.materialcode == code).ToList());
+            Rows.Get(db => db.TASKMainTasks.Where(x => x.materialcode == code).ToList());
 
         private int Save(string code, int type, int status = 0, DateTime? sent = null)
         {
@@ -155,16 +140,16 @@ namespace evteRia.Tests
         private readonly PartTaskService service = PartTaskService.GetInstance();
 
         private static TASKPartTask Last(string code) =>
-            TaskRows.Get(db => db.TASKPartTasks.Where(x => x.materialcode == code).OrderByDescending(x => x.id).First());
+            Rows.Get(db => db.TASKPartTasks.Where(x => x.materialcode == code).OrderByDescending(x => x.id).First());
 
-        private static BASEPlace Place(int id) => TaskRows.Get(db => db.BASEPlaces.Single(x => x.id == id));
+        private static BASEPlace Place(int id) => Rows.Get(db => db.BASEPlaces.Single(x => x.id == id));
 
         private static List<int> StockOf(int materialId) =>
-            TaskRows.Get(db => db.BASEPlaceMaterials.Where(x => x.materialid == materialId).Select(x => x.placeid).ToList());
+            Rows.Get(db => db.BASEPlaceMaterials.Where(x => x.materialid == materialId).Select(x => x.placeid).ToList());
 
         /// <summary>An outbound part task as a running one (status 1, released, handled 3 times), added straight.
         /// Its places are conveyor ports (type 7), so SavePartTask never picks them.</summary>
-        private static int OutTask(string code, int from, int to) => TaskRows.Add(new TASKPartTask
+        private static int OutTask(string code, int from, int to) => Rows.Add(new TASKPartTask
         {
             syscode = "1", materialcode = code, maintasktype = 1, sourceplaceid = from, toplaceid = to,
             status = 1, iscurrent = 1, isreleased = 1, handletimes = 3, createtime = DateTime.Now, updatetime = DateTime.Now
@@ -214,7 +199,7 @@ namespace evteRia.Tests
             var stocked = TaskRows.Material("PE-STOCKED");
             TaskRows.Stock(TaskRows.Place("PE-FULL1", 4, 2), stocked);
             TaskRows.Place("PE-FULL2", 4, 2);
-            var before = TaskRows.Get(db => db.TASKPartTasks.Count());
+            var before = Rows.Get(db => db.TASKPartTasks.Count());
 
             Assert.False(service.SavePartTask("PE-NONE", "", "0", out var msg));
             Assert.Equal("您输入的物料系统中找不到！", msg);
@@ -224,7 +209,7 @@ namespace evteRia.Tests
             Assert.Equal("您输入的物料不在库中无法出库或移库！", msg);
             Assert.False(service.SavePartTask("PE-STOCKED", "PE-FULL2", "2", out msg));
             Assert.Equal("您输入的目标库位不为空！", msg);
-            Assert.Equal(before, TaskRows.Get(db => db.TASKPartTasks.Count()));
+            Assert.Equal(before, Rows.Get(db => db.TASKPartTasks.Count()));
         }
 
         [Fact]
@@ -244,7 +229,7 @@ namespace evteRia.Tests
             Assert.Equal("已完成的任务，不可重置！", msg);
 
             Assert.True(service.DeletePartTask(id, out msg), msg);
-            Assert.Equal(0, TaskRows.Get(db => db.TASKPartTasks.Count(x => x.id == id)));
+            Assert.Equal(0, Rows.Get(db => db.TASKPartTasks.Count(x => x.id == id)));
             Assert.False(service.DeletePartTask(id, out msg));
             Assert.Equal("未找到指定任务！", msg);
         }
