@@ -108,6 +108,9 @@ namespace evteRia.Tests
             BaseRows.Place("PV-gate", typeId: 5);
             var material = BaseRows.Material("PV-M", typeId);
             PlaceMaterialService.GetInstance().SaveInfo("PV-L2C1", "PV-M", out _);
+            BaseRows.Place("RT-2");
+            BaseRows.Material("RT-M", typeId);
+            PlaceMaterialService.GetInstance().SaveInfo("RT-2", "RT-M", out _);
 
             var preview = StockViewService.GetInstance().GetPlacePreview(out _).Where(x => x.PlaceCode.StartsWith("PV-")).ToList();
             Assert.Equal(new[] { "PV-L2C1", "PV-L1C1", "PV-L1C2" }, preview.Select(x => x.PlaceCode));
@@ -115,7 +118,7 @@ namespace evteRia.Tests
             Assert.Equal((null, 0, 17, new DateTime(1990, 1, 1)), (preview[1].MaterialCode, preview[1].MaterialId, preview[1].PlaceTypeId, preview[1].CreateTime));
 
             var byType = ReportService.GetInstance().GetMaterialByType().Single(x => x.typename == "PV-type");
-            Assert.Equal(1, byType.quantity);
+            Assert.Equal(2, byType.quantity);
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using evteRia.ORM;
 using evteRia.RBAC.Entity;
 using evteRia.RBAC.Service;
 using tallaViaCommon.Common.Entity;
+using tallaViaCommon.Common.EnumType;
 using tallaViaCommon.Utils;
 using Xunit;
 
@@ -130,6 +131,9 @@ namespace evteRia.Tests
             Assert.Equal(MD5Helper.ParseMd5(Rbac.InitPassword), Row(Rbac.User("blank", "")).password);
             Assert.Equal(MD5Helper.ParseMd5("pw"), Row(id).password);
             Assert.Equal(new[] { oldRole }, Rbac.RolesOf(id));
+            Assert.Equal(-1, service.Save(new UserEntity { Username = "upd", Password = "x", Name = "x", WorkNo = "x", Status = 1 }, out var taken));
+            Assert.Equal(EDbError.DBError_UniqueKey.ToString(), taken);
+            Assert.Equal(1, Rows.Get(db => db.RBACUsers.Count(x => x.username == "upd")));
 
             var user = service.QueryByParam(new QueryParam(), out _).Single(x => x.Id == id);
             user.Name = "Renamed";

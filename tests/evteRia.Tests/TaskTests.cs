@@ -40,9 +40,10 @@ namespace evteRia.Tests
 
         private int Save(string code, int type, int status = 0, DateTime? sent = null)
         {
-            service.SaveMainTask(Task(code, type, status, sent), type, out var msg);
+            var id = service.SaveMainTask(Task(code, type, status, sent), type, out var msg);
             Assert.Equal("", msg);
-            return Tasks(code).Single(x => x.tasktype == type).id;
+            Assert.Equal(Tasks(code).Single(x => x.tasktype == type).id, id);
+            return id;
         }
 
         [Fact]
@@ -184,7 +185,7 @@ namespace evteRia.Tests
             var move = SaveAndFinish("PT-M1", "PT-C", "2");
             Assert.Equal((a, c), (move.sourceplaceid, move.toplaceid));
             Assert.Equal(new[] { c }, StockOf(m));
-            Assert.Equal(0, Place(a).status);
+            Assert.Equal((0, 2), (Place(a).status, Place(c).status));
 
             var output = SaveAndFinish("PT-M1", "", "1");
             Assert.Equal((c, exit), (output.sourceplaceid, output.toplaceid));

@@ -4,7 +4,8 @@
 -- Column names, types, lengths and NOT NULL follow the ORM class properties.
 -- Plain T-SQL kept to what SQL Server and SQLite both accept: every statement ends with a
 -- semicolon and is meant to be run one statement at a time (SQL Server wants each CREATE VIEW
--- alone in its batch), no batch separators, no session options, no constraints besides the id keys.
+-- alone in its batch), no batch separators, no session options, no constraints besides the id keys
+-- and the unique username of RBACUser (UserService.Save reports a taken username from its error).
 -- Comments in this file contain no semicolons, so splitting on the semicolon is safe.
 
 -- =====================================================================
@@ -235,6 +236,8 @@ CREATE TABLE [RBACUser] (
     status INT NOT NULL,
     label INT NOT NULL
 );
+
+CREATE UNIQUE INDEX [IX_RBACUser_username] ON [RBACUser] (username);
 
 CREATE TABLE [TASKDeviceRunningMode] (
     id INT IDENTITY(1,1) PRIMARY KEY,

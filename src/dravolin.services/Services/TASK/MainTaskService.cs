@@ -164,10 +164,11 @@ namespace evteRia.TASK.Service
                         return 0;
                     }
 
-                    dbModel.TASKMainTasks.Add(t.ToOrm());
+                    TASKMainTask mainTask = t.ToOrm();
+                    dbModel.TASKMainTasks.Add(mainTask);
 
                     dbModel.SaveChanges();
-                    return t.Id;
+                    return mainTask.id;
                 }
             }
             catch (Exception ex)

@@ -25,7 +25,7 @@ namespace evteRia.Report.PlaceMaterial.Service {
         public  List<PlaceMaterialHelper>GetMaterialByType() {
             using (DbModelCore db=new DbModelCore ()) {
                     try {
-                        string strsql = "SELECT materialcode,typename,COUNT(id) as quantity FROM BASEPlaceMaterialView  group by materialcode, typename";
+                        string strsql = "SELECT typename,COUNT(id) as quantity FROM BASEPlaceMaterialView  group by typename";
                         var result = db.Database.SqlQuery<PlaceMaterialHelper>(strsql).ToList();
                         return result;
                     } catch (Exception ex) {

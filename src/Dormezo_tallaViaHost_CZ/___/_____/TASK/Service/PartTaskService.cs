@@ -85,6 +85,7 @@ namespace evteRia.TASK.Service
                         }
                         else
                         {
+                            toplace.status = ((int)LIB.EnumType.EnumPlaceStatus.FULL);
                             if (placeMaterialViews != null)
                             {
                                  placeMaterial = dbContext.BASEPlaceMaterials.FirstOrDefault(x => x.placeid == placeMaterialViews.placeid
@@ -94,7 +95,6 @@ namespace evteRia.TASK.Service
                             }
                             else
                             {
-                                toplace.status = ((int)LIB.EnumType.EnumPlaceStatus.FULL);
                                 var material = dbContext.BASEMaterialViews.FirstOrDefault(y => y.code == parttask.materialcode);
                                 placeMaterial = new BASEPlaceMaterial()
                                 {
