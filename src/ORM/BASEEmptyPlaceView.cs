@@ -32,5 +32,6 @@ namespace evteRia.ORM
         public int status { get; set; }
         public int islock { get; set; }
         public int isexecute { get; set; }
+        public Nullable<int> voidlabel { get; set; }
     }
 }

@@ -32,6 +32,7 @@ namespace evteRia.ORM
         public int status { get; set; }
         public int islock { get; set; }
         public int isexecute { get; set; }
+        public Nullable<int> voidlabel { get; set; }
         [StringLength(50)]
         public string ip { get; set; }
         [StringLength(50)]

@@ -71,8 +71,11 @@ namespace evteRia.Tests
             BaseRows.Place("EP-locked", isLock: 1);
             BaseRows.Place("EP-gate", typeId: 5);
             var views = EmptyPlaceViewService.GetInstance();
+            Rows.Add(new evteRia.ORM.BASEPlaceVoidLabel { placeid = empty, voidlabel = 6, createtime = DateTime.Now, updatetime = DateTime.Now });
 
             Assert.Equal(new[] { "EP-empty" }, views.QueryByParam(new QueryParam(), out _).Select(x => x.Code).Where(x => x.StartsWith("EP-")));
+            Assert.Equal(6, views.QueryByParam(new QueryParam(), out _).Single(x => x.Id == empty).VoidLabel);
+            Assert.Equal(6, PlaceViewService.GetInstance().QueryByParam(new QueryParam(), out _).Single(x => x.Id == empty).VoidLabel);
             Assert.Equal(1, views.ChangeStatus(new List<int> { empty }, 1, out _));
             Assert.Equal(1, BaseRows.GetPlace("EP-empty").status);
         }

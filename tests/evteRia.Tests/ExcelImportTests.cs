@@ -100,7 +100,7 @@ namespace evteRia.Tests
         {
             var id = AddMaterialType("T-old");
             var path = Write(typeof(MaterialTypeViewEntity), TypeColumns, out var book,
-                new object[] { "T-old", "changed", 2 }, new object[] { "T-new", null, 3 });
+                new object[] { "T-old", "changed", 2 }, new object[] { "T-new", "fresh", 3 });
 
             Assert.True(MaterialTypeViewService.GetInstance().ImportExcel(path, book, out var msg), msg);
 
@@ -108,7 +108,8 @@ namespace evteRia.Tests
             {
                 var old = db.BASEMaterialTypes.Single(x => x.name == "T-old");
                 Assert.Equal(new object[] { id, "changed", 2 }, new object[] { old.id, old.remark, old.type });
-                Assert.Equal(3, db.BASEMaterialTypes.Single(x => x.name == "T-new").type);
+                var added = db.BASEMaterialTypes.Single(x => x.name == "T-new");
+                Assert.Equal((3, "fresh"), (added.type, added.remark));
             }
         }
 
@@ -159,6 +160,7 @@ namespace evteRia.Tests
                 (new object[] { "P-b", "P-nosuchtype", 1, 1, 1 }, "在第3行，不存在库位类型P-nosuchtype，请修改后重新导入"),
                 (new object[] { "P-a", "P-rack", 1, 2, 1 }, "在第3行，库位编号为P-a的库位已重复出现，请修改后重新导入"),
                 (new object[] { "P-b", "P-rack", 1, 1, 1 }, "在第3行，第1排第1列第1列的库位已出现过，请修改后重新导入"),
+                (new object[] { "P-b", "P-rack", "x", 2, 1 }, "在第3行，排的值x格式不正确，请修改后重新导入"),
             };
             foreach (var (row, expected) in cases)
             {

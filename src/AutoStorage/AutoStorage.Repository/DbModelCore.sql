@@ -398,7 +398,7 @@ SELECT
 FROM DEVEquipment e
 LEFT JOIN DEVEquipmentType t ON t.id = e.typeid;
 
--- A place with its place type (name, remark, ip, point).
+-- A place with its place type (name, remark, ip, point) and its void label (BASEPlaceVoidLabel).
 CREATE VIEW [BASEPlaceView] AS
 SELECT
     p.id AS id,
@@ -420,6 +420,7 @@ SELECT
     p.status AS status,
     p.islock AS islock,
     p.isexecute AS isexecute,
+    (SELECT MAX(v.voidlabel) FROM BASEPlaceVoidLabel v WHERE v.placeid = p.id) AS voidlabel,
     pt.ip AS ip,
     pt.point AS point
 FROM BASEPlace p
@@ -446,7 +447,8 @@ SELECT
     p.posz AS posz,
     p.status AS status,
     COALESCE(p.islock, 0) AS islock,
-    p.isexecute AS isexecute
+    p.isexecute AS isexecute,
+    (SELECT MAX(v.voidlabel) FROM BASEPlaceVoidLabel v WHERE v.placeid = p.id) AS voidlabel
 FROM BASEPlace p
 LEFT JOIN BASEPlaceType pt ON pt.id = p.typeid
 WHERE p.typeid = 4

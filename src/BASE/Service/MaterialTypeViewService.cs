@@ -102,19 +102,20 @@ namespace evteRia.BASE.Service
                     }
 
                     
-                    for (int i = 0; i < Math.Ceiling(news.Count/1000.0); i++)
+                    for (int i = 0; i < Math.Ceiling(news.Count/500.0); i++)
                     {
-                        string sqls = string.Format(@"INSERT INTO [dbo].[BASEMaterialType]( name, type ) VALUES");
+                        string sqls = string.Format(@"INSERT INTO [dbo].[BASEMaterialType]( name, type, remark ) VALUES");
                         List<object> parameters = new List<object>();
-                        for(int j = i*1000; j < i*1000+1000; j++)
+                        for(int j = i*500; j < i*500+500; j++)
                         {
                             if (j == news.Count)
                             {
                                 break;
                             }
-                            sqls += string.Format(@"(@p{0}, @p{1}),", parameters.Count, parameters.Count + 1);
+                            sqls += string.Format(@"(@p{0}, @p{1}, @p{2}),", parameters.Count, parameters.Count + 1, parameters.Count + 2);
                             parameters.Add(news[j].Name);
                             parameters.Add((object)news[j].Type ?? DBNull.Value);
+                            parameters.Add((object)news[j].Remark ?? DBNull.Value);
                             
                         }
                         if (sqls.EndsWith(","))

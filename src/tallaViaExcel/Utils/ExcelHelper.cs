@@ -30,13 +30,13 @@ namespace tallaViaExcel.Utils
                         msg = "工作表不存在：" + sheetEntity.SheetName;
                         return new List<List<object>>();
                     }
-                    result.Add(ReadSheet(sheet, sheetEntity));
+                    result.Add(ReadSheet(sheet, sheetEntity, ref msg));
                 }
             }
             return result;
         }
 
-        private static List<object> ReadSheet(ExcelWorksheet sheet, SheetEntity sheetEntity)
+        private static List<object> ReadSheet(ExcelWorksheet sheet, SheetEntity sheetEntity, ref string msg)
         {
             var rows = new List<object>();
             if (sheet.Dimension == null)
@@ -72,7 +72,17 @@ namespace tallaViaExcel.Utils
                     else if (type == typeof(DateTime) && cell.Value is double)
                         value = DateTime.FromOADate((double)cell.Value);
                     else
-                        value = Convert.ChangeType(cell.Value, type, CultureInfo.InvariantCulture);
+                    {
+                        try
+                        {
+                            value = Convert.ChangeType(cell.Value, type, CultureInfo.InvariantCulture);
+                        }
+                        catch (Exception)
+                        {
+                            msg = string.Format("在第{0}行，{1}的值{2}格式不正确，请修改后重新导入", row, sheet.Cells[1, column.Key].Text.Trim(), cell.Text);
+                            return rows;
+                        }
+                    }
                     prop.SetValue(entity, value);
                 }
                 if (!empty)

@@ -197,7 +197,8 @@ namespace evteRia.BASE.Entity
                 { "Posz","posz"},
                 { "Status","status"},
                 { "IsLock","islock"},
-                { "IsExecute","isexecute"}
+                { "IsExecute","isexecute"},
+                { "VoidLabel","voidlabel"}
             };
 
         }

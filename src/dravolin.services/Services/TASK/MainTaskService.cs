@@ -227,7 +227,7 @@ namespace evteRia.TASK.Service
                         {
                             MainTaskEntity NewTask = new MainTaskEntity()
                             {
-                                TaskNo = DateTime.Now.ToFileTime().ToString(),
+                                TaskNo = (DateTime.Now.ToFileTime() + placeAndMateriel.IndexOf(x)).ToString(),
                                 TaskType = 1,
                                 MaterialCode = x.materialcode,
                                 SysCode = "1",

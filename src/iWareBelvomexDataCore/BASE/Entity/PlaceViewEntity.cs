@@ -368,6 +368,7 @@ namespace evteRia.BASE.Entity
                     { "Status", "status" },
                     { "IsLock", "islock" },
                     { "IsExecute", "isexecute" },
+                    { "VoidLabel", "voidlabel" },
                     { "Ip", "ip" },
                     { "Point", "point" }
                 };

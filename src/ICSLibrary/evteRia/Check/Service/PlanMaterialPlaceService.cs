@@ -61,7 +61,7 @@ namespace evteRia.Check.Service
             catch (Exception e)
             {
                 msg = e.Message;
-                return 1;
+                return -1;
             }
 
         }
