@@ -92,7 +92,7 @@ namespace evteRia.ORM
     }
 
     [Table("BASEMaterialView")]
-    public class BASEMaterialView : object
+    public class BASEMaterialView
     {
         [Key]
         [Column(Order = 0)]

@@ -24,7 +24,7 @@ namespace evteRia.ORM
     }
 
     [Table("BASEMaterialTypeView")]
-    public class BASEMaterialTypeView:object
+    public class BASEMaterialTypeView
     {
         [Key]
         [Column(Order = 0)]
