@@ -74,9 +74,9 @@ namespace evteRia.BASE.Entity
         /// <summary>
         /// 有参构造函数
         /// </summary>
-        public PlaceTypeViewEntity(BASEPlaceTypeView basewha)
+        public PlaceTypeViewEntity(BASEPlaceTypeView type)
         {
-            EntityPropHelper<PlaceTypeViewEntity, BASEPlaceTypeView>.CopyProp(basewha, this, GetColumnMap());
+            EntityPropHelper<PlaceTypeViewEntity, BASEPlaceTypeView>.CopyProp(type, this, GetColumnMap());
         }
 
         /// <summary>

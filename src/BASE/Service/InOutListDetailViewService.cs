@@ -186,11 +186,11 @@ namespace evteRia.BASE.Service
 
                     ///2.判断excel中的料号在数据库中是否存在，如果存在不导入
                     List<Entity.InputMaterialEntity> models = new List<Entity.InputMaterialEntity>();
-                    var codes1 = m.BASEInputMaterials.Select(x => new { x.id, x.code }).Where(x => codes.Contains(x.code)).ToList();
+                    var existingCodes = m.BASEInputMaterials.Select(x => new { x.id, x.code }).Where(x => codes.Contains(x.code)).ToList();
                     foreach (Entity.InputMaterialEntity component in rows)
                     {
                         //判断是否已经存在
-                        var temp = codes1.FirstOrDefault(x => x.code == component.Code);
+                        var temp = existingCodes.FirstOrDefault(x => x.code == component.Code);
                         if (temp != null)
                         {
                             //编号存在，则不导入数据库

@@ -47,11 +47,11 @@ namespace evteRia.BASE.Service
                 using (DbModelCore dbmodel = new DbModelCore())
                 {
                     msg = "";
-                    List<BASEInOutListDetail> inldlst = new List<BASEInOutListDetail>();
-                    iol.InOutListDetail.ForEach((x => inldlst.Add(x.ToOrm())));
+                    List<BASEInOutListDetail> details = new List<BASEInOutListDetail>();
+                    iol.InOutListDetail.ForEach((x => details.Add(x.ToOrm())));
                     BASEInOutList s = new BASEInOutList();
                     s = iol.ToOrm();
-                    s.BASEInOutListDetails = inldlst;
+                    s.BASEInOutListDetails = details;
                     dbmodel.BASEInOutLists.Add(s);
                     return dbmodel.SaveChanges();                    
                 }

@@ -43,14 +43,14 @@ namespace evteRia.BASE.Service
                 try
                 {
                     msg = "";
-                    List<List<object>> Curving = ExcelHelper.FromExcelByEPPlus(path, workBook, ref msg);
+                    List<List<object>> excelData = ExcelHelper.FromExcelByEPPlus(path, workBook, ref msg);
 
                     if (!string.IsNullOrEmpty(msg))
                     {
                         throw new Exception(msg);
                     }
 
-                    List<object> list = Curving[0];
+                    List<object> list = excelData[0];
 
                     if (list.Count < 1)
                     {

@@ -49,8 +49,8 @@ namespace evteRia.BASE.Service
                     if (!string.IsNullOrEmpty(msg))
                         throw new Exception(msg);
 
-                    List<object> datalistleft = excelData[0];
-                    if (datalistleft.Count < 1)
+                    List<object> rows = excelData[0];
+                    if (rows.Count < 1)
                     {
                         msg = "物料记录数为0，请修改后重新导入";
                         return false;
@@ -61,23 +61,23 @@ namespace evteRia.BASE.Service
                     int i = 0;
                     List<string> infoList = new List<string>();
                     List<MaterialEntity> alastMaterialList = new List<MaterialEntity>();
-                    List<MaterialEntity> maddMaterialList = new List<MaterialEntity>();
+                    List<MaterialEntity> newMaterialList = new List<MaterialEntity>();
                     List<string> materialcodelist = dbContext.BASEMaterials.Select(x => x.code).ToList();
-                    bool haserr = true;
-                    foreach (MaterialViewEntity m in datalistleft)
+                    bool isValid = true;
+                    foreach (MaterialViewEntity m in rows)
                     {
                         i++;
                         if (string.IsNullOrEmpty(m.Code))
                         {
                             msg = string.Format(@"在第{0}行，物料号不能为空，请修改后重新导入", i + 1);
-                            haserr = false;
+                            isValid = false;
                             break;
                         }
 
                         if (string.IsNullOrEmpty(m.Wide))
                         {
                             msg = string.Format(@"在第{0}行，宽不能为空，请修改后重新导入", i + 1);
-                            haserr = false;
+                            isValid = false;
                             break;
                         }
 
@@ -130,44 +130,44 @@ namespace evteRia.BASE.Service
                             VerticalPosition = m.VerticalPosition,
                             Wide = m.Wide
                         };
-                        maddMaterialList.Add(addMaterial);
+                        newMaterialList.Add(addMaterial);
                     }
 
-                    if (!haserr)
-                        return haserr;
+                    if (!isValid)
+                        return isValid;
 
                     //批量插入Material
                     string head = @"INSERT INTO BASEMaterial(status, name, code, version, typeid, guaranteeperiod, cost, classificationsociety, unit, serialno, description, remark, verticalposition, weight, issueprojectno, procurementprojectno, cuttingtype, pageno, thick, wide, length, markingpen, laneseparation) VALUES";
                     string s = head;
                     List<SqlParameter> parameters = new List<SqlParameter>();
                     int re = 0;
-                    for (int j = 0; j < maddMaterialList.Count; j++)
+                    for (int j = 0; j < newMaterialList.Count; j++)
                     {
                         object[] values = new object[]
                         {
-                            maddMaterialList[j].Status,
-                            maddMaterialList[j].Name ?? "",
-                            maddMaterialList[j].Code ?? "",
-                            maddMaterialList[j].Version ?? "",
-                            maddMaterialList[j].TypeId,
-                            maddMaterialList[j].GuaranteePeriod ?? "",
-                            maddMaterialList[j].Cost,
-                            maddMaterialList[j].ClassificationSociety ?? "",
-                            maddMaterialList[j].Unit ?? "",
-                            maddMaterialList[j].SerialNo ?? "",
-                            maddMaterialList[j].Description ?? "",
-                            maddMaterialList[j].Remark ?? "",
-                            maddMaterialList[j].VerticalPosition ?? "",
-                            maddMaterialList[j].Weight ?? "",
-                            maddMaterialList[j].IssueProjectNo ?? "",
-                            maddMaterialList[j].ProcurementProjectNo ?? "",
-                            maddMaterialList[j].CuttingType ?? "",
-                            maddMaterialList[j].PageNo ?? "",
-                            maddMaterialList[j].Thick ?? "",
-                            maddMaterialList[j].Wide ?? "",
-                            maddMaterialList[j].Length ?? "",
-                            maddMaterialList[j].MarkingPen ?? "",
-                            maddMaterialList[j].LaneSeparation ?? ""
+                            newMaterialList[j].Status,
+                            newMaterialList[j].Name ?? "",
+                            newMaterialList[j].Code ?? "",
+                            newMaterialList[j].Version ?? "",
+                            newMaterialList[j].TypeId,
+                            newMaterialList[j].GuaranteePeriod ?? "",
+                            newMaterialList[j].Cost,
+                            newMaterialList[j].ClassificationSociety ?? "",
+                            newMaterialList[j].Unit ?? "",
+                            newMaterialList[j].SerialNo ?? "",
+                            newMaterialList[j].Description ?? "",
+                            newMaterialList[j].Remark ?? "",
+                            newMaterialList[j].VerticalPosition ?? "",
+                            newMaterialList[j].Weight ?? "",
+                            newMaterialList[j].IssueProjectNo ?? "",
+                            newMaterialList[j].ProcurementProjectNo ?? "",
+                            newMaterialList[j].CuttingType ?? "",
+                            newMaterialList[j].PageNo ?? "",
+                            newMaterialList[j].Thick ?? "",
+                            newMaterialList[j].Wide ?? "",
+                            newMaterialList[j].Length ?? "",
+                            newMaterialList[j].MarkingPen ?? "",
+                            newMaterialList[j].LaneSeparation ?? ""
                         };
                         List<string> names = new List<string>();
                         foreach (object value in values)
@@ -178,7 +178,7 @@ namespace evteRia.BASE.Service
                         }
                         s += "(" + string.Join(", ", names) + "),";
 
-                        if (parameters.Count + values.Length > 2000 || j == maddMaterialList.Count - 1)
+                        if (parameters.Count + values.Length > 2000 || j == newMaterialList.Count - 1)
                         {
                             if (s.EndsWith(","))
                                 s = s.Substring(0, s.Length - 1);

@@ -3,6 +3,7 @@ using tallaViaCommon.Common.Service;
 using tallaViaCommon.Utils;
 using evteRia.BASE.Dao;
 using evteRia.BASE.Entity;
+using evteRia.BASE.EnumType;
 using evteRia.ORM;
 using System.Collections.Generic;
 using System.Linq;
@@ -43,8 +44,8 @@ namespace evteRia.BASE.Service
                 BASEPlace place = dbContext.BASEPlaces.Where(x => x.code == placeno).FirstOrDefault();
                 BASEMaterial material = dbContext.BASEMaterials.Where(x => x.code == materialno).FirstOrDefault();
 
-                BASEPlaceMaterialView bindmess = dbContext.BASEPlaceMaterialViews.Where(x => x.placecode == placeno||x.materialcode==materialno).FirstOrDefault();
-                if (bindmess != null)
+                BASEPlaceMaterialView existingBinding = dbContext.BASEPlaceMaterialViews.Where(x => x.placecode == placeno||x.materialcode==materialno).FirstOrDefault();
+                if (existingBinding != null)
                 {
                     msg = "所输入的库位或物料在库存中已存在，请检查！";
                     return 0;
@@ -63,9 +64,9 @@ namespace evteRia.BASE.Service
                             updatetime = DateTime.Now
                         };
                         dbContext.BASEPlaceMaterials.Add(placemat);
-                        place.status = 2;
+                        place.status = (int)EPlaceStatus.有货;
                         place.isexecute = 0;
-                        place.islock = 0;
+                        place.islock = (int)EIsLocked.不锁定;
                         dbContext.SaveChanges();
                         return placemat.id;
                     }
@@ -107,9 +108,9 @@ namespace evteRia.BASE.Service
                     BASEPlace place= dbContext.BASEPlaces.Where(x => x.id == placeid).FirstOrDefault();
                     if (place != null)
                     {
-                        place.status = 0;
+                        place.status = (int)EPlaceStatus.空库位;
                         place.isexecute = 0;
-                        place.islock = 0;
+                        place.islock = (int)EIsLocked.不锁定;
                     }
                     
                 }

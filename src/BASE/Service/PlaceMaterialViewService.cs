@@ -68,7 +68,7 @@ namespace evteRia.BASE.Service
         public List<PlaceMaterialViewEntity> GetPlacePreview(out string msg)
         {
             msg = "";
-            List<PlaceMaterialViewEntity> returnNum = new List<PlaceMaterialViewEntity>();
+            List<PlaceMaterialViewEntity> placePreview = new List<PlaceMaterialViewEntity>();
             try
             {
                 using (DbModelCore dbContext = new DbModelCore())
@@ -80,15 +80,15 @@ FROM   dbo.BASEPlace AS A LEFT OUTER JOIN
        dbo.BASEPlaceType AS B ON A.typeid = B.id LEFT OUTER JOIN
        dbo.BASEPlaceMaterial as C on A.id=C.placeid  LEFT OUTER JOIN
        dbo.BASEMaterialView AS D ON C.materialid= D.id where A.typeid=4 or A.typeid=17 order by layer desc,col asc ";
-                    returnNum = dbContext.Database.SqlQuery<PlaceMaterialViewEntity>(sql).ToList();
+                    placePreview = dbContext.Database.SqlQuery<PlaceMaterialViewEntity>(sql).ToList();
                 }
-                return returnNum;
+                return placePreview;
             }
             catch (Exception ex)
             {
                 msg = ex.ToString();
                 LogTextHelper.WriteLog(Properties.Resources.LogDir, this.ToString(), "GetPlacePreview", ex.Message);
-                return returnNum;
+                return placePreview;
             }
         }
 

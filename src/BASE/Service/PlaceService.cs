@@ -79,7 +79,7 @@ namespace evteRia.BASE.Service
                 {
                     List<PlaceViewEntity> placelst = new List<PlaceViewEntity>();
                     List<BASEPlaceView> lst = cx.BASEPlaceViews.Where(x => x.placetypename == "gate11" || x.placetypename == "gate22"
-                        || (x.placetypename == EPlaceType.普通库位.ToString() && x.status == 0
+                        || (x.placetypename == EPlaceType.普通库位.ToString() && x.status == (int)EPlaceStatus.空库位
                         && x.placetypename != EPlaceType.不合格缓存位.ToString())).ToList();
 
 
@@ -107,9 +107,8 @@ namespace evteRia.BASE.Service
             try
             {
                 List<BASEPlace> lst = cx.BASEPlaces.Where(x => ids.Contains(x.id)).ToList();
-                lst.ForEach(x => { x.status = 0; x.islock = 0; x.isexecute = 0; });
-                int i = cx.SaveChanges();
-                return i;
+                lst.ForEach(x => { x.status = (int)EPlaceStatus.空库位; x.islock = (int)EIsLocked.不锁定; x.isexecute = 0; });
+                return cx.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -136,9 +135,8 @@ namespace evteRia.BASE.Service
             try
             {
                 List<BASEPlace> lst = cx.BASEPlaces.Where(x => ids.Contains(x.id)).ToList();
-                lst.ForEach(x => { x.islock = 0; x.isexecute = 0; });
-                int i = cx.SaveChanges();
-                return i;
+                lst.ForEach(x => { x.islock = (int)EIsLocked.不锁定; x.isexecute = 0; });
+                return cx.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -165,9 +163,8 @@ namespace evteRia.BASE.Service
             try
             {
                 List<BASEPlace> lst = cx.BASEPlaces.Where(x => ids.Contains(x.id)).ToList();
-                lst.ForEach(x => { x.islock = 1; });
-                int i = cx.SaveChanges();
-                return i;
+                lst.ForEach(x => { x.islock = (int)EIsLocked.锁定; });
+                return cx.SaveChanges();
             }
             catch (Exception ex)
             {

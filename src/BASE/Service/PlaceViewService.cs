@@ -46,14 +46,14 @@ namespace evteRia.BASE.Service
             {
                 try
                 {
-                    List<List<object>> Curving = ExcelHelper.FromExcelByEPPlus(path, workBookEntity, ref msg);
+                    List<List<object>> excelData = ExcelHelper.FromExcelByEPPlus(path, workBookEntity, ref msg);
 
                     if (!string.IsNullOrEmpty(msg))
                     {
                         throw new Exception(msg);
                     }
 
-                    List<object> list = Curving[0];
+                    List<object> list = excelData[0];
 
                     if(list.Count < 1)
                     {

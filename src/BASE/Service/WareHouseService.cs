@@ -3,6 +3,7 @@ using System.Data.Entity;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Collections.Generic;
+using evteRia.BASE.EnumType;
 using evteRia.ORM;
 using tallaViaCommon.Utils;
 
@@ -42,8 +43,7 @@ namespace evteRia.BASE.Service
             {
                 try
                 {
-                    var query = dbModel.BASEPlaces.Where(x => x.typeid.Equals(17)).Select(x => x.code).ToList();
-                    return query;
+                    return dbModel.BASEPlaces.Where(x => x.typeid.Equals((int)EPlaceType.不合格缓存位)).Select(x => x.code).ToList();
                 }
                 catch (Exception e)
                 {
@@ -65,8 +65,7 @@ namespace evteRia.BASE.Service
             {
                 try
                 {
-                    var dbRet = dbModel.Database.SqlQuery<string>("select code from [dbo].[BASEPlace] where typeid={0} ", 4).ToList();
-                    return dbRet;
+                    return dbModel.Database.SqlQuery<string>("select code from [dbo].[BASEPlace] where typeid={0} ", (int)EPlaceType.普通库位).ToList();
                 }
                 catch (Exception e)
                 {
@@ -91,8 +90,7 @@ namespace evteRia.BASE.Service
                         +" where id in (select placeid from BASEPlaceMaterial ) "
                        + " and typeid={0} and islock =0  "
                         ;
-                    var dbRet = dbModel.Database.SqlQuery<string>(sql, 4).ToList();
-                    return dbRet;
+                    return dbModel.Database.SqlQuery<string>(sql, (int)EPlaceType.普通库位).ToList();
                 }
                 catch (Exception e)
                 {
@@ -113,9 +111,8 @@ namespace evteRia.BASE.Service
                 try
                 {
 
-                    var dbRet = dbModel.Database.SqlQuery<string>("select code from [dbo].[BASEPlace] where islock = 1 and typeid={0}",
-                        4).ToList();
-                    return dbRet;
+                    return dbModel.Database.SqlQuery<string>("select code from [dbo].[BASEPlace] where islock = 1 and typeid={0}",
+                        (int)EPlaceType.普通库位).ToList();
                 }
                 catch (Exception e)
                 {
@@ -139,8 +136,7 @@ namespace evteRia.BASE.Service
                       + " where id not in (select placeid from BASEPlaceMaterial ) "
                          + " and typeid={0}"
                       ;
-                    var dbRet = dbModel.Database.SqlQuery<string>(sql, 4).ToList();
-                    return dbRet;
+                    return dbModel.Database.SqlQuery<string>(sql, (int)EPlaceType.普通库位).ToList();
                 }
                 catch (Exception e)
                 {
