@@ -17,9 +17,9 @@ namespace evteRia.RBAC.Entity
         {
         }
 
-        public MacUserEntity(RBACMacUser role)
+        public MacUserEntity(RBACMacUser macUser)
         {
-            EntityPropHelper<MacUserEntity, RBACMacUser>.CopyProp(role, this, GetColumnMap());
+            EntityPropHelper<MacUserEntity, RBACMacUser>.CopyProp(macUser, this, GetColumnMap());
         }
 
         public RBACMacUser ToOrm()

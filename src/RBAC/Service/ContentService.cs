@@ -53,19 +53,19 @@ namespace evteRia.RBAC.Service
             {
                 try
                 {
-                    List<RBACRoleContent> rbicList = dbModel.RBACRoleContents.Where(x => x.contentid == id).ToList();
-                    foreach(RBACRoleContent rbic in rbicList)
+                    List<RBACRoleContent> roleContents = dbModel.RBACRoleContents.Where(x => x.contentid == id).ToList();
+                    foreach(RBACRoleContent roleContent in roleContents)
                     {
-                        dbModel.RBACRoleContents.Remove(rbic);
+                        dbModel.RBACRoleContents.Remove(roleContent);
                     }
-                    RBACContent jk = dbModel.RBACContents.First(x => x.id == id);
+                    RBACContent content = dbModel.RBACContents.First(x => x.id == id);
                     int count = dbModel.RBACContents.Where(x => x.parentid == id).ToList().Count;
                     if (count > 0)
                     {
                         msg = "该菜单有子菜单，请先删除子菜单！";
                         return -1;
                     }
-                    dbModel.RBACContents.Remove(jk);
+                    dbModel.RBACContents.Remove(content);
                     dbModel.SaveChanges();
                     return id;
                 }
@@ -165,7 +165,7 @@ namespace evteRia.RBAC.Service
                 //普通异常
                 catch (Exception ex)
                 {
-                    msg = ex.HResult.Equals(-2146233087) ? "此纪录已存在" : ex.Message;
+                    msg = ex.HResult.Equals((int)tallaViaCommon.Common.EnumType.EDbError.DBError_UniqueKey) ? "此纪录已存在" : ex.Message;
                     LogTextHelper.WriteLog(Resources.LogDir, ToString(), "Update", msg);
                     return -1;
                 }

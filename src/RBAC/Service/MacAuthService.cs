@@ -9,6 +9,7 @@ using System.Linq;
 using tallaViaCommon.Common.EnumType;
 using tallaViaCommon.Common.Service;
 using evteRia.RBAC.Entity;
+using evteRia.RBAC.EnumType;
 
 namespace evteRia.RBAC.Service
 {
@@ -83,29 +84,28 @@ namespace evteRia.RBAC.Service
         /// <summary>
         /// 保存mac权限
         /// </summary>
-        /// <param name="roleId">mac id</param>
-        /// <param name="roleContents">配置信息</param>
-        public List<MacAuthEntity> Save(int roleId, List<MacAuthEntity> roleContents, out string msg)
+        /// <param name="macUserId">mac id</param>
+        /// <param name="macAuths">配置信息</param>
+        public List<MacAuthEntity> Save(int macUserId, List<MacAuthEntity> macAuths, out string msg)
         {
             msg = "";
             var context = new DbModelCore();
             try
             {
                 // 清空原有信息
-                var orms = context.RBACMacAuths.Where(x => x.macuserid == roleId).ToList();
-                var user = context.RBACMacUsers.FirstOrDefault(x => x.id == roleId);
+                var orms = context.RBACMacAuths.Where(x => x.macuserid == macUserId).ToList();
+                var user = context.RBACMacUsers.FirstOrDefault(x => x.id == macUserId);
 
-                var contents = context.RBACContents.Where(x => x.type == 1).ToList();
+                var contents = context.RBACContents.Where(x => x.type == (int)EContentType.用于CS端的菜单).ToList();
 
                 foreach (var item in orms)
                 {
-                    var orm = item;
-                    context.RBACMacAuths.Remove(orm);
+                    context.RBACMacAuths.Remove(item);
                 }
 
                 // 存储
                 var listOrm = new List<RBACMacAuth>();
-                foreach (var item in roleContents)
+                foreach (var item in macAuths)
                 {
                     item.MacAddress = user.macaddress;
                     var c = contents.FirstOrDefault(x => x.id == item.ContentId);
@@ -115,21 +115,19 @@ namespace evteRia.RBAC.Service
                 }
                 foreach (var item in listOrm)
                 {
-                    var orm = item;
-                    context.RBACMacAuths.Add(orm);
+                    context.RBACMacAuths.Add(item);
                 }
                 context.SaveChanges();
                 var list = new List<MacAuthEntity>();
                 foreach (var item in listOrm)
                 {
-                    var orm = item;
-                    list.Add(new MacAuthEntity(orm));
+                    list.Add(new MacAuthEntity(item));
                 }
                 return list;
             }
             catch (Exception ex)
             {
-                msg = ex.HResult == -2146233087 ? EDbError.ExistForeignKey.ToString() : ex.Message;
+                msg = ex.HResult == (int)EDbError.ExistForeignKey ? EDbError.ExistForeignKey.ToString() : ex.Message;
                 LogTextHelper.WriteLog(Resources.LogDir, ToString(), "Save", msg);
                 return new List<MacAuthEntity>();
             }

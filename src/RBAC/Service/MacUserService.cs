@@ -50,8 +50,8 @@ namespace evteRia.RBAC.Service
                 {
                     context.RBACMacAuths.Remove(item);
                 }
-                var rbacs = context.RBACMacUsers.Where(x => ids.Contains(x.id)).ToList();
-                foreach (var item in rbacs)
+                var macUsers = context.RBACMacUsers.Where(x => ids.Contains(x.id)).ToList();
+                foreach (var item in macUsers)
                 {
                     context.RBACMacUsers.Remove(item);
                 }

@@ -49,8 +49,7 @@ namespace evteRia.RBAC.Service
                 var orms = context.RBACRoleContents.Where(x => x.roleid == roleId).ToList();
                 foreach (var item in orms)
                 {
-                    var orm = item;
-                    context.RBACRoleContents.Remove(orm);
+                    context.RBACRoleContents.Remove(item);
                 }
 
                 // 存储
@@ -61,21 +60,19 @@ namespace evteRia.RBAC.Service
                 }
                 foreach (var item in listOrm)
                 {
-                    var orm = item;
-                    context.RBACRoleContents.Add(orm);
+                    context.RBACRoleContents.Add(item);
                 }
                 context.SaveChanges();
                 var list = new List<RoleContentEntity>();
                 foreach (var item in listOrm)
                 {
-                    var orm = item;
-                    list.Add(new RoleContentEntity(orm));
+                    list.Add(new RoleContentEntity(item));
                 }
                 return list;
             }
             catch (Exception ex)
             {
-                msg = ex.HResult == -2146233087 ? EDbError.ExistForeignKey.ToString() : ex.Message;
+                msg = ex.HResult == (int)EDbError.ExistForeignKey ? EDbError.ExistForeignKey.ToString() : ex.Message;
                 LogTextHelper.WriteLog(Resources.LogDir, ToString(), "Save", msg);
                 return new List<RoleContentEntity>();
             }

@@ -46,8 +46,8 @@ namespace evteRia.RBAC.Service
             var context = new DbModelCore();
             try
             {
-                var rbacUser = context.RBACRoleUsers.Where(x => ids.Contains(x.roleid)).ToList();
-                foreach (var item in rbacUser)
+                var roleUsers = context.RBACRoleUsers.Where(x => ids.Contains(x.roleid)).ToList();
+                foreach (var item in roleUsers)
                 {
                     context.RBACRoleUsers.Remove(item);
                 }

@@ -7,6 +7,7 @@ using tallaViaCommon.Utils;
 using System.Linq;
 using evteRia.RBAC.Entity;
 using evteRia.RBAC.Dao;
+using evteRia.RBAC.EnumType;
 using tallaViaCommon.Common.Entity;
 using tallaViaCommon.Common;
 
@@ -336,10 +337,10 @@ namespace evteRia.RBAC.Service {
                     var dic = TreeHelper<ContentValueEntity>.GetChildrenDictionary(contents);
                     var conList = dic.ContainsKey(-1) ? dic[-1] : new List<ContentValueEntity>();
                     foreach (var item in conList) {
-                        if (0.Equals(item.Type)) {
+                        if (((int)EContentType.用于BS端的菜单).Equals(item.Type)) {
                             user.Contents.Add(item);
                         }
-                        else if (1.Equals(item.Type)) {
+                        else if (((int)EContentType.用于CS端的菜单).Equals(item.Type)) {
                             user.CsContents.Add(item);
                         }
                     }
@@ -409,10 +410,10 @@ namespace evteRia.RBAC.Service {
                     var dic = TreeHelper<ContentValueEntity>.GetChildrenDictionary(contents);
                     var conList = dic.ContainsKey(-1) ? dic[-1] : new List<ContentValueEntity>();
                     foreach (var item in conList) {
-                        if (0.Equals(item.Type)) {
+                        if (((int)EContentType.用于BS端的菜单).Equals(item.Type)) {
                             user.Contents.Add(item);
                         }
-                        else if (1.Equals(item.Type)) {
+                        else if (((int)EContentType.用于CS端的菜单).Equals(item.Type)) {
                             user.CsContents.Add(item);
                         }
                     }

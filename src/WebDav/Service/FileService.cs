@@ -98,8 +98,7 @@ namespace evteRia.WebDav.Service
                 newStream.Close();
                 httpWebRequest.GetResponse().Close();
 
-                FileInfo fileInfo = new FileInfo(filePath, fileName);
-                return fileInfo;
+                return new FileInfo(filePath, fileName);
             }
             catch (Exception ex)
             {

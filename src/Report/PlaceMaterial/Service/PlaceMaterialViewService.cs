@@ -26,8 +26,7 @@ namespace evteRia.Report.PlaceMaterial.Service {
             using (DbModelCore db=new DbModelCore ()) {
                     try {
                         string strsql = "SELECT typename,COUNT(id) as quantity FROM BASEPlaceMaterialView  group by typename";
-                        var result = db.Database.SqlQuery<PlaceMaterialHelper>(strsql).ToList();
-                        return result;
+                        return db.Database.SqlQuery<PlaceMaterialHelper>(strsql).ToList();
                     } catch (Exception ex) {
                         LogTextHelper.WriteLine("PlaceMaterialViewService", "GetMaterialByType", ex.ToString());
                         return null;
