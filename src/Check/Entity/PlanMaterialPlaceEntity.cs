@@ -25,9 +25,9 @@ namespace evteRia.Check.Entity
         {
         }
 
-        public PlanMaterialPlaceEntity(CheckPlanMaterialPlace plan)
+        public PlanMaterialPlaceEntity(CheckPlanMaterialPlace planMaterialPlace)
         {
-            EntityPropHelper<PlanMaterialPlaceEntity, CheckPlanMaterialPlace>.CopyProp(plan, this, GetColumnMap());
+            EntityPropHelper<PlanMaterialPlaceEntity, CheckPlanMaterialPlace>.CopyProp(planMaterialPlace, this, GetColumnMap());
         }
 
         public CheckPlanMaterialPlace ToOrm()

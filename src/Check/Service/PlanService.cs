@@ -48,8 +48,7 @@ namespace evteRia.Check.Service
                     List<CheckPlanMaterialPlace> pmplst = new List<CheckPlanMaterialPlace>();
                     cp.PlanMaterialPlace.ForEach(
                         x => {
-                            CheckPlanMaterialPlace chk = x.ToOrm();
-                            pmplst.Add(chk);
+                            pmplst.Add(x.ToOrm());
                         }
                         );
 

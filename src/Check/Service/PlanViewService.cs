@@ -61,7 +61,7 @@ namespace evteRia.Check.Service
             }
         }
 
-        public List<PlanViewEntity> GetPlan(string plannl)
+        public List<PlanViewEntity> GetPlan(string planno)
         {
 
             using (DbModelCore db = new DbModelCore())
@@ -69,8 +69,7 @@ namespace evteRia.Check.Service
                 try
                 {
                     string sql = "select distinct planno,begintime,endtime,updatetime,quantity,planstatus from CheckPlanView";
-                    List<PlanViewEntity> p = db.Database.SqlQuery<PlanViewEntity>(sql).ToList();
-                    return p;
+                    return db.Database.SqlQuery<PlanViewEntity>(sql).ToList();
                 }
                 catch (Exception e)
                 {
@@ -88,8 +87,7 @@ namespace evteRia.Check.Service
                 try
                 {
                     string sql = "update CheckPlan set status = 2 where planno = {0}";
-                    int i = db.Database.ExecuteSqlCommand(sql, planno);
-                    return i;
+                    return db.Database.ExecuteSqlCommand(sql, planno);
                 }
                 catch (Exception e)
                 {

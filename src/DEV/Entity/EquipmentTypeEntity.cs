@@ -30,9 +30,9 @@ namespace evteRia.DEV.Entity
         ///<summary>
         /// DEVEquipmentType Orm模型转换成业务模型
         ///</summary>
-        public EquipmentTypeEntity(DEVEquipmentType role)
+        public EquipmentTypeEntity(DEVEquipmentType type)
         {
-            EntityPropHelper<EquipmentTypeEntity, DEVEquipmentType>.CopyProp(role, this, GetColumnMap());
+            EntityPropHelper<EquipmentTypeEntity, DEVEquipmentType>.CopyProp(type, this, GetColumnMap());
         }
         
         /// <summary>

@@ -32,9 +32,9 @@ namespace evteRia.DEV.Entity
         ///<summary>
         /// DEVEquipmentTypeView Orm模型转换成业务模型
         ///</summary>
-        public EquipmentTypeViewEntity(DEVEquipmentTypeView role)
+        public EquipmentTypeViewEntity(DEVEquipmentTypeView type)
         {
-            EntityPropHelper<EquipmentTypeViewEntity, DEVEquipmentTypeView>.CopyProp(role, this, GetColumnMap());
+            EntityPropHelper<EquipmentTypeViewEntity, DEVEquipmentTypeView>.CopyProp(type, this, GetColumnMap());
         }
         
         /// <summary>

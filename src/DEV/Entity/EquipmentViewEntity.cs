@@ -50,9 +50,9 @@ namespace evteRia.DEV.Entity
         ///<summary>
         /// DEVEquipmentView Orm模型转换成业务模型
         ///</summary>
-        public EquipmentViewEntity(DEVEquipmentView role)
+        public EquipmentViewEntity(DEVEquipmentView equipment)
         {
-            EntityPropHelper<EquipmentViewEntity, DEVEquipmentView>.CopyProp(role, this, GetColumnMap());
+            EntityPropHelper<EquipmentViewEntity, DEVEquipmentView>.CopyProp(equipment, this, GetColumnMap());
         }
         
         /// <summary>

@@ -48,8 +48,7 @@ namespace evteRia.DEV.Service
             {
                 try
                 {
-                    var role = t.ToOrm();
-                    model.DEVEquipments.Add(role);
+                    model.DEVEquipments.Add(t.ToOrm());
                     return model.SaveChanges();
                 }
                 catch (DbEntityValidationException ex)
@@ -73,8 +72,7 @@ namespace evteRia.DEV.Service
             msg = "";
             using (var model = new DbModelCore())
             {
-                var list = EquipmentDao.GetInstance().QueryByParam(param, model);
-                return list;
+                return EquipmentDao.GetInstance().QueryByParam(param, model);
             }
         }
 

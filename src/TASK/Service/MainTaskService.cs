@@ -6,6 +6,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using evteRia.TASK.Entity;
 using evteRia.TASK.Dao;
+using evteRia.TASK.EnumType;
 using evteRia.Properties;
 using tallaViaCommon.Utils;
 
@@ -123,13 +124,13 @@ namespace evteRia.TASK.Service
 
                     foreach (var item in list)
                     {
-                        if (item.status != 0)
+                        if (item.status != (int)EMainTaskStatus.未分解)
                         {
                             msg = item.taskno + "号任务已分解，只能撤销未分解的任务！";
                             break;
                         }
                         else
-                            item.status = 2;
+                            item.status = (int)EMainTaskStatus.已取消;
                     }
 
                     if (string.IsNullOrEmpty(msg))
@@ -207,28 +208,28 @@ namespace evteRia.TASK.Service
         /// <summary>
         /// 根据库存生成出库的任务
         /// </summary>
-        /// <param name="ida"></param>
+        /// <param name="ids"></param>
         /// <param name="msg"></param>
         /// <returns></returns>
-        public int SaveOutMainTask(List<int> ida, out string msg)
+        public int SaveOutMainTask(List<int> ids, out string msg)
         {
             msg = "";
             try
             {
                 using (DbModelCore dbModel = new DbModelCore())
                 {
-                    List<BASEPlaceMaterialView> placeAndMateriel = dbModel.BASEPlaceMaterialViews.Where(y => ida.Contains(y.id)).ToList();
+                    List<BASEPlaceMaterialView> placeAndMateriel = dbModel.BASEPlaceMaterialViews.Where(y => ids.Contains(y.id)).ToList();
 
 
                     placeAndMateriel.ForEach(x =>
                     {
-                        TASKMainTask mt = dbModel.TASKMainTasks.FirstOrDefault(y => y.materialcode == x.materialcode && y.tasktype == 1);
+                        TASKMainTask mt = dbModel.TASKMainTasks.FirstOrDefault(y => y.materialcode == x.materialcode && y.tasktype == (int)EMainTaskType.出库任务);
                         if (mt == null)
                         {
                             MainTaskEntity NewTask = new MainTaskEntity()
                             {
                                 TaskNo = (DateTime.Now.ToFileTime() + placeAndMateriel.IndexOf(x)).ToString(),
-                                TaskType = 1,
+                                TaskType = (int)EMainTaskType.出库任务,
                                 MaterialCode = x.materialcode,
                                 SysCode = "1",
                                 SendTime = DateTime.Now,
@@ -236,13 +237,13 @@ namespace evteRia.TASK.Service
                                 ToPlace = "100202",
                                 ProcessCardNumber = "",
                                 Quantity = 1,
-                                Status = 0,
+                                Status = (int)EMainTaskStatus.未分解,
                                 DecompositionTime = DateTime.Now,
                                 WipStatus = 0,
                                 DecompositionTimes = 0,
                                 PackageNo = "",
                                 IsLots = 0,
-                                Priority = 0
+                                Priority = (int)EMainTaskPriority.一般
                             };
                             dbModel.TASKMainTasks.Add(NewTask.ToOrm());
                         }

@@ -39,16 +39,16 @@ namespace evteRia.TASK.Service
         /// <summary>
         /// 完成零散任务
         /// </summary>
-        /// <param name="paskid">任务ID</param>
+        /// <param name="taskId">任务ID</param>
         /// <param name="msg">反馈的信息</param>
         /// <returns></returns>
-        public bool FinishPartTask(int paskid, out String msg)
+        public bool FinishPartTask(int taskId, out String msg)
         {
             try
             {
                 using (DbModelCore dbContext = new DbModelCore())
                 {
-                    var parttask = dbContext.TASKPartTasks.FirstOrDefault(x => x.id == paskid);
+                    var parttask = dbContext.TASKPartTasks.FirstOrDefault(x => x.id == taskId);
                     if (parttask != null)
                     {
                         if (parttask.isfinished == 1)
@@ -61,7 +61,7 @@ namespace evteRia.TASK.Service
                         parttask.updatetime = DateTime.Now;
                         parttask.iscurrent = 0;
                         parttask.isreleased = 1;
-                        var placeMaterialViews = dbContext.BASEPlaceMaterialViews.FirstOrDefault(
+                        var placeMaterialView = dbContext.BASEPlaceMaterialViews.FirstOrDefault(
                             y => y.placeid == parttask.sourceplaceid
                             && y.materialcode == parttask.materialcode);
                         var sourceplace = dbContext.BASEPlaces.FirstOrDefault(x => x.id == parttask.sourceplaceid);
@@ -75,10 +75,10 @@ namespace evteRia.TASK.Service
                         if (parttask.maintasktype == (int)LIB.EnumType.EnumTaskMainType.PLACEOUTSTOCK)
                         {
                             toplace.status = ((int)LIB.EnumType.EnumPlaceStatus.OUBOUND);
-                            if (placeMaterialViews != null)
+                            if (placeMaterialView != null)
                             {
-                                 placeMaterial = dbContext.BASEPlaceMaterials.FirstOrDefault(x => x.placeid == placeMaterialViews.placeid
-                                && x.materialid == placeMaterialViews.materialid);
+                                 placeMaterial = dbContext.BASEPlaceMaterials.FirstOrDefault(x => x.placeid == placeMaterialView.placeid
+                                && x.materialid == placeMaterialView.materialid);
                                 dbContext.BASEPlaceMaterials.Remove(placeMaterial);
                             }
 
@@ -86,10 +86,10 @@ namespace evteRia.TASK.Service
                         else
                         {
                             toplace.status = ((int)LIB.EnumType.EnumPlaceStatus.FULL);
-                            if (placeMaterialViews != null)
+                            if (placeMaterialView != null)
                             {
-                                 placeMaterial = dbContext.BASEPlaceMaterials.FirstOrDefault(x => x.placeid == placeMaterialViews.placeid
-                                && x.materialid == placeMaterialViews.materialid);
+                                 placeMaterial = dbContext.BASEPlaceMaterials.FirstOrDefault(x => x.placeid == placeMaterialView.placeid
+                                && x.materialid == placeMaterialView.materialid);
                                 placeMaterial.placeid = parttask.toplaceid;
                                 placeMaterial.updatetime = DateTime.Now;
                             }
@@ -123,17 +123,17 @@ namespace evteRia.TASK.Service
         /// <summary>
         /// 重置所选零散任务
         /// </summary>
-        /// <param name="paskid">任务ID</param>
+        /// <param name="taskId">任务ID</param>
         /// <param name="msg">反馈的信息</param>
         /// <returns></returns>
-        public bool ResetPartTask(int paskid, out String msg)
+        public bool ResetPartTask(int taskId, out String msg)
         {
             try
             {
                 using (DbModelCore dbContext = new DbModelCore())
                 {
                     msg = "";
-                    var parttask = dbContext.TASKPartTasks.FirstOrDefault(x => x.id == paskid);
+                    var parttask = dbContext.TASKPartTasks.FirstOrDefault(x => x.id == taskId);
                     if (parttask != null)
                     {
                         if (parttask.isfinished == 1)
@@ -141,7 +141,7 @@ namespace evteRia.TASK.Service
                             msg = "已完成的任务，不可重置！";
                             return false;
                         }
-                        parttask.status = 0;
+                        parttask.status = (int)LIB.EnumType.EnumTaskStatus.WAITING;
                         parttask.updatetime = DateTime.Now;
                         parttask.iscurrent = 0;
                         parttask.isreleased = 0;
@@ -163,16 +163,16 @@ namespace evteRia.TASK.Service
         /// <summary>
         /// 删除零散任务
         /// </summary>
-        /// <param name="paskid">任务ID</param>
+        /// <param name="taskId">任务ID</param>
         /// <param name="msg">反馈的信息</param>
         /// <returns></returns>
-        public bool DeletePartTask(int paskid, out String msg)
+        public bool DeletePartTask(int taskId, out String msg)
         {
             try
             {
                 using (DbModelCore dbContext = new DbModelCore())
                 {
-                    var parttask = dbContext.TASKPartTasks.FirstOrDefault(x => x.id == paskid);
+                    var parttask = dbContext.TASKPartTasks.FirstOrDefault(x => x.id == taskId);
                     if (parttask != null)
                     {
                         msg = "";
@@ -236,8 +236,7 @@ namespace evteRia.TASK.Service
                             return false;
                         }
                         sourceplace = dbContext.BASEPlaces.FirstOrDefault(x => x.id == placematerial.placeid);
-                        var selectEmptyPlace= emptyplace;
-                        toplaces = dbContext.BASEPlaces.FirstOrDefault(x => x.id == selectEmptyPlace.id);
+                        toplaces = dbContext.BASEPlaces.FirstOrDefault(x => x.id == emptyplace.id);
                     }
                     if (int.Parse(tasktype) == (int)LIB.EnumType.EnumTaskMainType.RECEIVINGAGVTOSTORE)
                     {
