@@ -10,7 +10,7 @@ using StockViewService = evteRia.BASE.Service.PlaceMaterialViewService;
 
 namespace evteRia.Tests
 {
-    /// <summary>Stock: materials bound to places, and empty places (issue 5, job 3).</summary>
+    /// <summary>Stock: materials bound to places, and empty places.</summary>
     public class BaseStockTests : IClassFixture<DatabaseFixture>
     {
         private readonly PlaceMaterialService service = PlaceMaterialService.GetInstance();
@@ -81,7 +81,7 @@ namespace evteRia.Tests
         }
     }
 
-    /// <summary>Warehouse reports (issue 5, job 4).</summary>
+    /// <summary>Warehouse reports.</summary>
     public class BaseReportTests : IClassFixture<DatabaseFixture>
     {
         [Fact]
@@ -148,7 +148,7 @@ namespace evteRia.Tests
         }
     }
 
-    /// <summary>In/out lists with their details, and input materials (issue 5, job 5).</summary>
+    /// <summary>In/out lists with their details, and input materials.</summary>
     public class BaseInOutListTests : IClassFixture<DatabaseFixture>
     {
         private static int CreateList(string listNo, params (int place, int material)[] details)

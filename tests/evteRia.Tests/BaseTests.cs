@@ -31,7 +31,7 @@ namespace evteRia.Tests
         }
     }
 
-    /// <summary>Materials and material types (issue 5, job 1).</summary>
+    /// <summary>Materials and material types.</summary>
     public class BaseMaterialTests : IClassFixture<DatabaseFixture>
     {
         [Fact]
@@ -72,7 +72,7 @@ namespace evteRia.Tests
         }
     }
 
-    /// <summary>Places and place types (issue 5, job 2).</summary>
+    /// <summary>Places and place types.</summary>
     public class BasePlaceTests : IClassFixture<DatabaseFixture>
     {
         [Fact]
