@@ -180,7 +180,8 @@ namespace evteRia.Tests
             var id = CreateList("DL-1", (0, m), (0, m));
             var other = CreateList("DL-2", (0, m));
 
-            Assert.Equal(2, InOutListService.GetInstance().Delete(id, out _));
+            Assert.Equal(3, InOutListService.GetInstance().Delete(id, out _));
+            Assert.Equal(1, InOutListService.GetInstance().Delete(CreateList("DL-3"), out _));
             Assert.DoesNotContain(InOutListService.GetInstance().QueryByParam(new QueryParam(), out _), x => x.Id == id);
             var left = InOutListDetailService.GetInstance().QueryByParam(new QueryParam(), out _).Where(x => x.InOutListId == id || x.InOutListId == other);
             Assert.Equal(new[] { other }, left.Select(x => x.InOutListId));

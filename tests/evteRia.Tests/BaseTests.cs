@@ -64,6 +64,8 @@ namespace evteRia.Tests
             Assert.Equal("", msg);
             var view = MaterialViewService.GetInstance().QueryByParam(new QueryParam(), out msg).Single(x => x.Id == id);
             Assert.Equal(("CM-1", "12", "Plate", "steel", typeId), (view.Code, view.Thick, view.TypeName, view.TypeRemark, view.MaterialType));
+            view.Quantity = 4;
+            Assert.Equal((4, "CM-1"), (view.Clone().Quantity, view.Clone().Code));
 
             var labels = MaterialVoidLabelService.GetInstance();
             var labelId = labels.Save(new MaterialVoidLabelEntity { MaterialId = id, Voidlabel = 7, Quantity = 3, Type = 1, OrderId = 9 }, out _);
@@ -123,7 +125,7 @@ namespace evteRia.Tests
             var a = service.Save(new PlaceTypeEntity { Name = "DT-A" }, out _);
 
             Assert.Equal(a, service.Delete(a, out _));
-            Assert.Equal(2, service.Delete(new List<int> { BaseRows.PlaceType("DT-B"), BaseRows.PlaceType("DT-C") }, out _));
+            Assert.Equal(2, service.Delete(new List<int> { BaseRows.PlaceType("DT-B"), BaseRows.PlaceType("DT-C"), -1 }, out _));
             Assert.DoesNotContain(service.QueryByParam(new QueryParam(), out _), x => x.Name.StartsWith("DT-"));
         }
 

@@ -64,7 +64,8 @@ namespace evteRia.Tests
             var path = Write(typeof(MaterialViewEntity), MaterialColumns, out var book,
                 new object[] { "M-1", null, "desc 1", null, "M-plate", "100", 12.5 },
                 new object[] { "M-2", "name 2", "desc 2", "01", "M-nosuchtype", "200", 3 },
-                new object[] { "M-old", "new name", null, null, "M-plate", "300", 1 });
+                new object[] { "M-old", "new name", null, null, "M-plate", "300", 1 },
+                new object[] { "M-2", "name 2 again", null, null, "M-plate", "400", 4 });
 
             Assert.True(MaterialViewService.GetInstance().ImportExcel(path, book, out var msg), msg);
 

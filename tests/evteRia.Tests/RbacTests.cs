@@ -218,7 +218,7 @@ namespace evteRia.Tests
 
             Assert.Equal(r1, RoleService.GetInstance().Delete(r1, out var msg));
             Assert.Equal("", msg);
-            Assert.Equal(2, RoleService.GetInstance().Delete(new List<int> { r2, r3 }, out msg));
+            Assert.Equal(2, RoleService.GetInstance().Delete(new List<int> { r2, r3, -1 }, out msg));
 
             using (var db = new DbModelCore())
             {
@@ -381,7 +381,7 @@ namespace evteRia.Tests
 
             Assert.Equal(one, MacUserService.GetInstance().Delete(one, out var msg));
             Assert.Equal("", msg);
-            Assert.Equal(2, MacUserService.GetInstance().Delete(new List<int> { two, three }, out msg));
+            Assert.Equal(2, MacUserService.GetInstance().Delete(new List<int> { two, three, -1 }, out msg));
 
             using (var db = new DbModelCore())
             {

@@ -60,7 +60,7 @@ namespace evteRia.Tests
         public void SaveMainTaskListAddsOnlyMaterialsWithoutTaskOfThatType()
         {
             Save("SL-1", 0);
-            var n = service.SaveMainTaskList(new List<MainTaskEntity> { Task("SL-1", 0), Task("SL-2", 0), Task("SL-1", 1) }, out var msg);
+            var n = service.SaveMainTaskList(new List<MainTaskEntity> { Task("SL-1", 0), Task("SL-2", 0), Task("SL-1", 1), Task("SL-2", 0) }, out var msg);
             Assert.Equal("", msg);
             Assert.Equal(2, n);
             Assert.Equal(2, Tasks("SL-1").Count);
@@ -110,11 +110,13 @@ namespace evteRia.Tests
         public void SaveOutMainTaskMakesOneOutboundTaskPerStockRowSkippingMaterialsWithOne()
         {
             var place = TaskRows.Place("OUT-P1", 4, 2);
-            var s1 = TaskRows.Stock(place, TaskRows.Material("OT-1"));
+            var m1 = TaskRows.Material("OT-1");
+            var s1 = TaskRows.Stock(place, m1);
+            var again = TaskRows.Stock(TaskRows.Place("OUT-P3", 4, 2), m1);
             var s2 = TaskRows.Stock(TaskRows.Place("OUT-P2", 4, 2), TaskRows.Material("OT-2"));
             Save("OT-2", 1);
 
-            Assert.Equal(1, service.SaveOutMainTask(new List<int> { s1, s2 }, out var msg));
+            Assert.Equal(1, service.SaveOutMainTask(new List<int> { s1, s2, again }, out var msg));
             Assert.Equal("", msg);
             var task = Tasks("OT-1").Single();
             Assert.Equal((1, "OUT-P1", "100202", 0), (task.tasktype, task.sourceplace, task.toplace, task.status));

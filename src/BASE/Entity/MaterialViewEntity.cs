@@ -737,6 +737,7 @@ namespace evteRia.BASE.Entity
         {
             MaterialViewEntity entity = new MaterialViewEntity();
             EntityPropHelper<MaterialViewEntity, MaterialViewEntity>.CopyProp(this, entity, GetColumnMap().Keys.ToList());
+            entity.Quantity = this.Quantity;
             return entity;
         }
     }

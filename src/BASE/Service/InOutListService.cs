@@ -78,8 +78,7 @@ namespace evteRia.BASE.Service
                     InOutListDetails.ForEach(x => dbModel.BASEInOutListDetails.Remove(x));
                     InOutLists.ForEach(x =>dbModel.BASEInOutLists.Remove(x));
 
-                    dbModel.SaveChanges();
-                    return InOutListDetails.Count;
+                    return dbModel.SaveChanges();
                 }
             }
             catch (Exception e)

@@ -90,7 +90,7 @@ namespace evteRia.BASE.Service
                         {
                             m.MaterialType = materialtype.id;
                         }
-                        if (materialcodelist.Contains(m.Code))
+                        if (materialcodelist.Contains(m.Code) || infoList.Contains(m.Code))
                         { continue; }
                         infoList.Add(m.Code);
                         if (string.IsNullOrEmpty(m.Name))
@@ -141,6 +141,7 @@ namespace evteRia.BASE.Service
                     string s = head;
                     List<SqlParameter> parameters = new List<SqlParameter>();
                     int re = 0;
+                    using var transaction = dbContext.Database.BeginTransaction();
                     for (int j = 0; j < newMaterialList.Count; j++)
                     {
                         object[] values = new object[]
@@ -187,6 +188,7 @@ namespace evteRia.BASE.Service
                             parameters = new List<SqlParameter>();
                         }
                     }
+                    transaction.Commit();
 
                     return string.IsNullOrEmpty(msg);
                 }

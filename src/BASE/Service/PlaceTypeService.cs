@@ -66,7 +66,7 @@ namespace evteRia.BASE.Service
                     cx.BASEPlaceTypes.Remove(node);
                 }
                 cx.SaveChanges();
-                return ids.Count;
+                return nodes.Count;
             }
             catch (DbEntityValidationException validateException)
             {

@@ -133,6 +133,7 @@ namespace evteRia.BASE.Service
 
 
                     int batchSize = 2000 / 16;
+                    using var transaction = db.Database.BeginTransaction();
                     for (int i = 0; i < Math.Ceiling(news.Count / (double)batchSize); i++)
                     {
                         string sqls = string.Format(@"INSERT INTO [dbo].[BASEPlace] (code,typeid,heightlevel,row,col,layer,length,width,height,posx,posy,posz,maxweight,status,islock,isexecute) VALUES");
@@ -160,6 +161,7 @@ namespace evteRia.BASE.Service
                     PlaceDao.GetInstance().Update(olds, db);
 
                     db.SaveChanges();
+                    transaction.Commit();
 
                     return string.IsNullOrEmpty(msg);
                 }

@@ -56,7 +56,7 @@ namespace evteRia.RBAC.Service
                     context.RBACMacUsers.Remove(item);
                 }
                 context.SaveChanges();
-                return ids.Count;
+                return macUsers.Count;
             }
             catch (DbEntityValidationException entityEx)
             {

@@ -62,7 +62,7 @@ namespace evteRia.RBAC.Service
                     context.RBACRoles.Remove(item);
                 }
                 context.SaveChanges();
-                return ids.Count;
+                return roles.Count;
             }
             catch (DbEntityValidationException entityEx)
             {

@@ -189,7 +189,7 @@ namespace evteRia.TASK.Service
                     t.ForEach(x =>
                     {
                         TASKMainTask mt = dbModel.TASKMainTasks.FirstOrDefault(y => y.materialcode == x.MaterialCode && x.TaskType == y.tasktype);
-                        if (mt == null)
+                        if (mt == null && !dbModel.TASKMainTasks.Local.Any(y => y.materialcode == x.MaterialCode && x.TaskType == y.tasktype))
                         {
                             dbModel.TASKMainTasks.Add(x.ToOrm());
                         }
@@ -224,7 +224,7 @@ namespace evteRia.TASK.Service
                     placeAndMateriel.ForEach(x =>
                     {
                         TASKMainTask mt = dbModel.TASKMainTasks.FirstOrDefault(y => y.materialcode == x.materialcode && y.tasktype == (int)EMainTaskType.出库任务);
-                        if (mt == null)
+                        if (mt == null && !dbModel.TASKMainTasks.Local.Any(y => y.materialcode == x.materialcode && y.tasktype == (int)EMainTaskType.出库任务))
                         {
                             MainTaskEntity NewTask = new MainTaskEntity()
                             {

@@ -93,7 +93,7 @@ namespace evteRia.WebDav.Service
                 httpWebRequest.Method = "PUT";
                 httpWebRequest.AllowWriteStreamBuffering = true;
                 //当数据大时，有可能报错流丢失 需要使用AllowWriteStreamBuffering属性
-                System.IO.Stream newStream = httpWebRequest.GetRequestStream();
+                using System.IO.Stream newStream = httpWebRequest.GetRequestStream();
                 newStream.Write(bytes, 0, bytes.Length);
                 newStream.Close();
                 httpWebRequest.GetResponse().Close();
@@ -130,8 +130,8 @@ namespace evteRia.WebDav.Service
                 wr.Credentials = new NetworkCredential(Properties.Resources.WebDavUsername, Properties.Resources.WebDavPassword);
                 wr.PreAuthenticate = true;
 
-                System.Net.WebResponse wres = wr.GetResponse();
-                Stream responseStream = wres.GetResponseStream();
+                using System.Net.WebResponse wres = wr.GetResponse();
+                using Stream responseStream = wres.GetResponseStream();
 
                 List<byte> lstBtyes = new List<byte>();
                 byte[] bytes = new byte[1048576];
